@@ -1,0 +1,373 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Five-block level. It runs like Level2, so a wrong tap ends the game even while the heart is
+/// active, and a score above 50 sets the levelUnLocked4 flag.
+/// </summary>
+public class Level3 : MonoBehaviour
+{
+    public GameObject Level;
+    public GameObject GameOver;
+    public GameObject Game;
+
+    private int colorNo;
+    private int counter;
+
+    string[] colors = { "red", "blue", "green", "yellow", "pink", "orange", "purple", "black" };
+    string[] hash = { "#ff1a1a", "#1aa3ff", "#1aff1a", "#ffff1a", "#ff4dd2", "#ffa31a", "#800040", "#000000" };
+
+    private Color myColor;
+    private Color myColor2;
+
+    int total_blocks = 5;
+
+    int counter2 = 4;
+    /// <summary>
+    /// Static and shared. One slot per block, -1 when empty.
+    /// </summary>
+    private static int[] used_Colors = { -1, -1, -1, -1, -1 };
+
+    public GameObject startLabelObj;
+    UILabel startLabel;
+
+    int Score;
+    public GameObject scorerObj;
+    UILabel scorer;
+    private static int centerColorNo;
+
+    public GameObject timer;
+
+    public GameObject TransitionMask;
+
+    public AudioClip correctClick;
+    public AudioClip gameOver;
+    public AudioClip levelUnlockSound;
+
+    public GameObject heartBack;
+    int heartpow = 0;
+
+    float fillAmount = 1f;
+    float fillAmount2 = 1f;
+
+    private void Awake() {
+
+        scorer = scorerObj.GetComponent<UILabel>();
+
+    }
+    private void OnEnable() {
+
+        Level.gameObject.transform.rotation = Quaternion.AngleAxis(0, Vector3.forward);
+
+
+        startLabelObj.SetActive(true);
+        startLabelObj.GetComponent<UILabel>().text = "Start";
+        Level.GetComponent<UISprite>().color = Color.white;
+        Score = 0;
+        timer.GetComponent<UISprite>().fillAmount = 0f;
+        heartBack.GetComponent<UISprite>().fillAmount = 0f;
+
+        scorer.text = Score.ToString();
+
+    }
+
+    // Use this for initialization
+    void Start () {
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+
+    }
+
+    private void RandomizeBlocks() {
+
+
+
+        // Clears the last shuffle before the duplicate check runs.
+        for (int j = 0; j < used_Colors.Length; j++) {
+            used_Colors[j] = -1;
+        }
+
+        while (counter < total_blocks) {
+
+
+            colorNo = ColorNoCalc();
+            used_Colors[counter] = colorNo;
+
+
+            counter++;
+
+        }
+
+        // Sprites use slots 0 to 4 and labels use slots 4 down to 0, so only the middle block,
+        // slot 2, has a word that names its own fill.
+        counter = 0;
+
+        foreach (Transform r in Level.transform) {
+
+            if (r.name != "start") {
+
+            Color.TryParseHexString(hash[used_Colors[counter]], out myColor);
+            r.GetComponent<UISprite>().color = myColor;
+
+                  foreach(Transform r2 in r.transform) {
+
+                    r2.GetComponent<UILabel>().text = colors[used_Colors[counter2]];
+
+                    }
+
+
+            counter++;
+            counter2--;
+
+            }
+
+
+        }
+
+        // Field counters are reset so the next shuffle starts aligned.
+        counter = 0;
+        counter2 = 4;
+
+        changeCenterColor();
+
+
+    }
+
+    private int ColorNoCalc() {
+
+        colorNo = Random.Range(0, colors.Length);
+
+        for (int p = 0; p < total_blocks; p++) {
+
+            if (used_Colors[p] == colorNo) {
+
+                ColorNoCalc();
+
+            } 
+
+        }
+
+        return colorNo;
+
+    }
+
+    
+
+    public void start() {
+
+        startLabelObj.SetActive(false);
+
+        TweenRotation tween = TweenRotation.Begin(Level, 0.5f, Quaternion.AngleAxis(Random.Range(10, 359), Vector3.forward));
+        tween.delay = 0f;
+        tween.PlayForward();
+
+        EventDelegate.Add(tween.onFinished, RandomizeBlocks);
+    }
+
+    public void BlockClick() {
+
+        // This compares the button's label text with the entry in colors for the centre colour.
+        var current = UIButton.current.GetComponent<UILabel>().text;
+
+        if (current == colors[centerColorNo]) {
+
+
+
+            Score++;
+                scorer.text = Score.ToString();
+
+            AudioSource.PlayClipAtPoint(correctClick, new Vector3(0, 0, 0));
+
+
+            RandomizeBlocks();
+
+
+            // First correct tap past 50 sets the saved flag, and the flag keeps the sound and
+            // report to one time.
+            if (Score > 50 && PlayerPrefs.GetInt("levelUnLocked4") != 1) {
+
+                PlayerPrefs.SetInt("levelUnLocked4", 1);
+
+                AudioSource.PlayClipAtPoint(levelUnlockSound, new Vector3(0, 0, 0));
+
+                Social.ReportProgress("ACHIEVEMENT_ID_LEVEL4_UNLOCKED", 100f, (bool success) => {
+                });
+
+            }
+
+            if (heartpow != 1) {
+
+                heartBack.GetComponent<UISprite>().fillAmount += 0.1f;
+
+                // Exact float equality after repeated 0.1 additions, so this may never be true.
+                if (heartBack.GetComponent<UISprite>().fillAmount == 1f) {
+
+                    heartpow = 1;
+
+                    AudioSource.PlayClipAtPoint(levelUnlockSound, new Vector3(0, 0, 0));
+
+                    StartCoroutine("HeartTimerMethod");
+                }
+
+            }
+
+            
+
+        } else {
+
+            // A wrong tap always ends the game here, whatever the heart state.
+            StopCoroutine("TimerMethod");
+
+
+            AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
+
+            if (PlayerPrefs.GetInt("Best") < Score) {
+
+                PlayerPrefs.SetInt("Best", Score);
+
+                PlayerPrefs.SetString("newHighScore", "true");
+            }
+
+            PlayerPrefs.SetInt("Score", Score);
+
+
+
+            GameOver.SetActive(true);
+
+            Transition();
+
+
+            Game.SetActive(false);
+
+
+
+        }
+
+
+
+    }
+
+    private void changeCenterColor() {
+
+
+        // The centre colour is always one on the board. The timer is stopped and then restarted,
+        // so only one countdown runs.
+        centerColorNo = used_Colors[Random.Range(0, used_Colors.Length)];
+        Color.TryParseHexString(hash[centerColorNo], out myColor2);
+
+        Level.GetComponent<UISprite>().color = myColor2;
+
+        StopCoroutine("TimerMethod");
+
+        StartCoroutine("TimerMethod");
+
+    }
+
+    /// <summary>
+    /// The bar drains in 100 steps of 0.01, faster as Score passes 25 and 50.
+    /// </summary>
+    IEnumerator TimerMethod() {
+
+        yield return new WaitForSeconds(0.1f);
+
+        timer.GetComponent<UISprite>().fillAmount = 1f;
+        fillAmount = timer.GetComponent<UISprite>().fillAmount;
+
+
+        while (fillAmount > 0.0f) {
+
+            if (Score >= 25 && Score < 50) {
+                yield return new WaitForSeconds(0.01f);
+            } else if (Score >= 50) {
+                yield return new WaitForSeconds(0.005f);
+            } else {
+                yield return new WaitForSeconds(0.02f);
+            }
+            fillAmount -= 0.01f;
+
+            timer.GetComponent<UISprite>().fillAmount = fillAmount;
+
+        }
+
+        if (fillAmount <= 0.0f) {
+
+            AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
+
+            if (PlayerPrefs.GetInt("Best") < Score) {
+
+                PlayerPrefs.SetInt("Best", Score);
+
+                PlayerPrefs.SetString("newHighScore", "true");
+            }
+
+            PlayerPrefs.SetInt("Score", Score);
+
+            GameOver.SetActive(true);
+
+            Transition();
+
+            Game.SetActive(false);
+
+        }
+
+        // IEnumerator ends
+    }
+
+    private void Transition() {
+
+        TransitionMask.SetActive(true);
+
+        TweenAlpha tween = TweenAlpha.Begin(TransitionMask, 0.6f, 0);
+
+        tween.from = 1f;
+        tween.to = 0f;
+        tween.delay = .1f;
+        EventDelegate.Add(tween.onFinished, transitionFin);
+
+        tween.PlayForward();
+
+
+
+
+    }
+
+    private void transitionFin() {
+
+        TransitionMask.SetActive(false);
+        TransitionMask.GetComponent<UISprite>().alpha = 1f;
+    }
+
+    IEnumerator HeartTimerMethod() {
+
+        yield return new WaitForSeconds(0.1f);
+
+        // Reads the round timer's fill, so the protection ends with that timer's remaining share.
+        fillAmount2 = timer.GetComponent<UISprite>().fillAmount;
+
+
+        while (fillAmount2 > 0.0f) {
+
+            yield return new WaitForSeconds(0.02f);
+
+
+            fillAmount2 -= 0.01f;
+
+            heartBack.GetComponent<UISprite>().fillAmount = fillAmount2;
+
+        }
+
+        if (fillAmount2 <= 0.0f) {
+
+            AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
+
+            heartpow = 0;
+
+        }
+
+        // IEnumerator ends
+    }
+}
