@@ -26,13 +26,13 @@ public class BannerMenu : MonoBehaviour {
  void OnDisable ()
     {
         // The menu banner lives only while this object is enabled.
-        if(bannerView != null){bannerView.Destroy();}
+        if(bannerView != null){bannerView.Destroy(); bannerView = null;}
     }
 
  void Update () {
 
     if(PlayerPrefs.GetString("NoAds") == "true" ){
-      if(bannerView != null ){bannerView.Destroy();}
+      if(bannerView != null ){bannerView.Destroy(); bannerView = null;}
       if(interstitial!=null){interstitial.Destroy();}
     }else{
         // The interstitial is shown only after at least five game-overs counted by GameOver.

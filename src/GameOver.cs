@@ -38,7 +38,7 @@ public class GameOver : MonoBehaviour
       TotalScore=TotalScore+lastScore;
       
       
-       Social.ReportScore (bestScore,"YOUR_LEADERBOARD_ID_2", (bool success) => {
+       Social.ReportScore (TotalScore,"YOUR_LEADERBOARD_ID_2", (bool success) => {
       });
       
         PlayerPrefs.SetInt("TotalScore",TotalScore);

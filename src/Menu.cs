@@ -27,6 +27,7 @@ public class Menu : MonoBehaviour {
 	
 	private bool isProcessing;
 	public bool playLoggedIn;
+	private const string noAdsProduct = "ralrimex.wcolour.noads";
 
 	/// <summary>
 	/// Activates Play Games as the Social platform before Start authenticates.
@@ -34,7 +35,16 @@ public class Menu : MonoBehaviour {
 	void Awake()
 	{		
 		PlayGamesPlatform.Activate ();
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucceeded;
+	}
 
+	/// <summary>
+	/// Stores "NoAds" when the no-ads product is bought; the ads and the noAds button read it.
+	/// </summary>
+	private void purchaseSucceeded(string productId) {
+		if (productId == noAdsProduct) {
+			PlayerPrefs.SetString("NoAds", "true");
+		}
 	}
 
 	void OnEnable() {
@@ -170,7 +180,7 @@ public class Menu : MonoBehaviour {
 				break;
 
 			case "noAds":
-				GoogleIAB.purchaseProduct ("ralrimex.wcolour.noads");
+				GoogleIAB.purchaseProduct (noAdsProduct);
 				break;
 
 			case "resume":

@@ -1,4 +1,3 @@
-using Com.Google.Android.Gms.Games.Internal.Api;
 
 using GooglePlayGames.BasicApi;
 using UnityEngine;
