@@ -13,7 +13,7 @@ namespace UnityEngine
 		/// Seconds of game time a frame, 1/60 unless a caller sets another.
 		/// </summary>
 		public static float step = 1f / 60f;
-		public static List<Action> scenes = new List<Action> ();
+		private static List<Action> scenes = new List<Action> ();
 		public static List<GameObject> roots = new List<GameObject> ();
 		public static bool quit;
 		internal static int pendingLevel = -1;

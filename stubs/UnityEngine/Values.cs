@@ -126,7 +126,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1f;
-		public static float deltaTime;
 		public static float unscaledDeltaTime;
 		internal static double scaledTime;
 
@@ -139,8 +138,7 @@ namespace UnityEngine
 		internal static void Advance (float step)
 		{
 			unscaledDeltaTime = step;
-			deltaTime = step * timeScale;
-			scaledTime += deltaTime;
+			scaledTime += step * timeScale;
 		}
 	}
 
