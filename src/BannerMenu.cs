@@ -36,11 +36,13 @@ public class BannerMenu : MonoBehaviour {
       if(interstitial!=null){interstitial.Destroy();}
     }else{
         // The interstitial is shown only after at least five game-overs counted by GameOver.
-        // Resetting the count means the next one needs five more.
+        // Resetting the count means the next one needs five more; a shown interstitial is used
+        // up, so a new one is loaded for it.
         if (interstitial.IsLoaded()&&GameOver.GameOverCount>=5) 
         {
             interstitial.Show();
          GameOver.GameOverCount=0;
+         RequestInterstitial();
         }
 
     }

@@ -68,6 +68,7 @@ public class Level1 : MonoBehaviour
         Score = 0;
         timer.GetComponent<UISprite>().fillAmount = 0f;
         heartBack.GetComponent<UISprite>().fillAmount = 0f;
+        heartpow = 0;
 
         scorer.text = Score.ToString();
 
@@ -239,7 +240,7 @@ public class Level1 : MonoBehaviour
         } else {
 
             // While the heart is active, one wrong tap is absorbed and the protection ends, so the
-            // game goes on.
+            // game goes on and the meter starts again from empty.
             if (heartpow != 1) {
 
                 StopCoroutine("TimerMethod");
@@ -271,6 +272,8 @@ public class Level1 : MonoBehaviour
             } else {
 
                 heartpow = 0;
+                StopCoroutine("HeartTimerMethod");
+                heartBack.GetComponent<UISprite>().fillAmount = 0f;
 
             }
 
@@ -387,14 +390,13 @@ public class Level1 : MonoBehaviour
     }
 
     /// <summary>
-    /// The starting value is read from the timer bar, not from heartBack, so the protection lasts
-    /// as long as the time left on the round timer, at 0.02 s per step.
+    /// Drains the full heart meter by 0.01 every 0.02 s, so the protection lasts about 2 s.
     /// </summary>
     IEnumerator HeartTimerMethod() {
 
         yield return new WaitForSeconds(0.1f);
 
-        fillAmount2 = timer.GetComponent<UISprite>().fillAmount;
+        fillAmount2 = heartBack.GetComponent<UISprite>().fillAmount;
 
 
         while (fillAmount2 > 0.0f) {

@@ -67,6 +67,7 @@ public class Level2 : MonoBehaviour
         Score = 0;
         timer.GetComponent<UISprite>().fillAmount = 0f;
         heartBack.GetComponent<UISprite>().fillAmount = 0f;
+        heartpow = 0;
 
         scorer.text = Score.ToString();
 
@@ -350,9 +351,7 @@ public class Level2 : MonoBehaviour
 
         yield return new WaitForSeconds(0.1f);
 
-        // Starts from the round timer's fill, not the heart meter's, so the length of the
-        // protection depends on the time left on that timer.
-        fillAmount2 = timer.GetComponent<UISprite>().fillAmount;
+        fillAmount2 = heartBack.GetComponent<UISprite>().fillAmount;
 
 
         while (fillAmount2 > 0.0f) {

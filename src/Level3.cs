@@ -67,6 +67,7 @@ public class Level3 : MonoBehaviour
         Score = 0;
         timer.GetComponent<UISprite>().fillAmount = 0f;
         heartBack.GetComponent<UISprite>().fillAmount = 0f;
+        heartpow = 0;
 
         scorer.text = Score.ToString();
 
@@ -345,8 +346,7 @@ public class Level3 : MonoBehaviour
 
         yield return new WaitForSeconds(0.1f);
 
-        // Reads the round timer's fill, so the protection ends with that timer's remaining share.
-        fillAmount2 = timer.GetComponent<UISprite>().fillAmount;
+        fillAmount2 = heartBack.GetComponent<UISprite>().fillAmount;
 
 
         while (fillAmount2 > 0.0f) {

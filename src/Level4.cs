@@ -130,6 +130,7 @@ public class Level4 : MonoBehaviour {
 		Score = 0;
 		timer.GetComponent<UISprite> ().fillAmount = 0;
 		heartBack.GetComponent<UISprite> ().fillAmount = 0;
+		heartpow = 0;
 		scorer.text = Score.ToString ();
 	}
 	// Use this for initialization
@@ -314,7 +315,7 @@ public class Level4 : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 		//timer
 
-		fillAmount2 = timer.GetComponent<UISprite> ().fillAmount;
+		fillAmount2 = heartBack.GetComponent<UISprite> ().fillAmount;
 		while (fillAmount2 > 0f) {
 			yield return new WaitForSeconds (0.02f);
 

@@ -51,6 +51,7 @@ public class Menu : MonoBehaviour {
 		// Pause sets timeScale to 0. It is reset here so the menu runs after a reload.
 		Time.timeScale = 1;
 		if (PlayerPrefs.GetString("sound") == "off") {
+			AudioListener.pause = true;
 			soundOn.SetActive (false);
 			soundOff.SetActive (true);
 		}
@@ -263,6 +264,11 @@ public class Menu : MonoBehaviour {
 		
 		if (!Application.isEditor)
 		{
+			// The capture is written after this call returns, so the intent waits for the file.
+			while (!File.Exists(destination)) {
+				yield return null;
+			}
+
 			// block to open android sharing activity
 			AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
 			AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
@@ -273,7 +279,7 @@ public class Menu : MonoBehaviour {
 			AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + destination);
 			
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+			intentObject.Call<AndroidJavaObject>("setType", "image/png");
 			
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");

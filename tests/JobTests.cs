@@ -99,6 +99,14 @@ public partial class GameTests
 		Assert.DoesNotContain ("[sound]", Printed ());
 		Tap ("Home");
 		Assert.True (Shown ("soundOff") && !Shown ("soundOn"));
+		// A new start with the stored "off" is muted as well.
+		Scenes.Start ();
+		ToMenu ();
+		Play (1);
+		Score (1, 1);
+		Assert.DoesNotContain ("[sound]", Printed ());
+		Tap ("pause");
+		Tap ("Home");
 		Tap ("soundOff");
 		Assert.Equal ("on", PlayerPrefs.GetString ("sound"));
 		Play (1);
@@ -161,6 +169,8 @@ public partial class GameTests
 	[Theory]
 	[InlineData (1, true)]
 	[InlineData (2, false)]
+	[InlineData (3, false)]
+	[InlineData (4, false)]
 	public void J8_TenTapsFillTheHeartWhichForgivesOneWrongTapInLevel1Only (int level, bool forgives)
 	{
 		ToMenu ();
@@ -174,9 +184,17 @@ public partial class GameTests
 		Tap (Wrong (level));
 		Assert.Equal (forgives, Shown ("Game"));
 		if (forgives) {
+			// The forgiven tap ends the protection: the meter starts again from empty.
+			Score (level, 1);
+			Assert.Equal (0.1f, Fill ("Level" + level + "/heart"), 3);
 			Tap (Wrong (level));
 			Assert.True (Shown ("GameOver"));
 		}
+		// The next game starts with the heart off, so it fills again.
+		Tap ("Retry");
+		Start ();
+		Score (level, 10);
+		Assert.Equal (1f, Fill ("Level" + level + "/heart"));
 	}
 
 	[Theory]
@@ -291,7 +309,8 @@ public partial class GameTests
 		Assert.Contains ("banner 320x50 Bottom loaded", printed);
 		Assert.Contains ("interstitial loaded", printed);
 		Play (1);
-		for (int round = 1; round <= 2; round++) {
+		// The second interstitial comes in the same menu, the third after Home reloads it.
+		for (int round = 1; round <= 3; round++) {
 			for (int i = 0; i < 4; i++) {
 				Lose (1, 0);
 				Tap ("Retry");
@@ -301,9 +320,14 @@ public partial class GameTests
 			Lose (1, 0);
 			Assert.Contains ("interstitial shown", Printed ());
 			Assert.Equal (0, GameOver.GameOverCount);
-			Tap ("Home");
-			Assert.Contains ("banner 320x50 Bottom loaded", Printed ());
-			Play (1);
+			if (round == 2) {
+				Tap ("Home");
+				Assert.Contains ("banner 320x50 Bottom loaded", Printed ());
+				Play (1);
+			} else {
+				Tap ("Retry");
+				Start ();
+			}
 		}
 	}
 
@@ -347,9 +371,12 @@ public partial class GameTests
 		Lose (1, 0);
 		Printed ();
 		Tap ("Share");
+		// The capture is written a frame after it is asked for; the intent waits for it.
+		Assert.DoesNotContain ("startActivity", Printed ());
+		Host.Frame ();
 		Match sent = Regex.Match (Printed (), @"\[android\] com\.unity3d\.player\.UnityPlayer\.currentActivity\.startActivity\("
 			+ @"android\.content\.Intent\.setAction\(android\.content\.Intent\.ACTION_SEND\)\.putExtra\(android\.content\.Intent\.EXTRA_STREAM, "
-			+ @"android\.net\.Uri\.parse\(file://(.*_scoreDots\.png)\)\)\.setType\(image/jpeg\)\)");
+			+ @"android\.net\.Uri\.parse\(file://(.*_scoreDots\.png)\)\)\.setType\(image/png\)\)");
 		Assert.True (sent.Success);
 		Assert.Equal (Application.persistentDataPath, Path.GetDirectoryName (sent.Groups[1].Value));
 		Assert.True (File.Exists (sent.Groups[1].Value));

@@ -18,6 +18,7 @@ namespace UnityEngine
 		public static bool quit;
 		internal static int pendingLevel = -1;
 		internal static AsyncOperation pendingAsync;
+		internal static Action pendingCapture;
 		private static List<Coroutine> coroutines = new List<Coroutine> ();
 		private static int frameCount;
 
@@ -33,6 +34,7 @@ namespace UnityEngine
 			coroutines.Clear ();
 			pendingLevel = -1;
 			pendingAsync = null;
+			pendingCapture = null;
 			quit = false;
 			frameCount = 0;
 			Time.Reset ();
@@ -52,6 +54,10 @@ namespace UnityEngine
 		public static void Frame ()
 		{
 			Time.Advance (step);
+			if (pendingCapture != null) {
+				pendingCapture ();
+				pendingCapture = null;
+			}
 			Each (b => {
 				if (!b.started) {
 					b.started = true;
