@@ -110,17 +110,17 @@ public class Level1 : MonoBehaviour
         // and the colour seldom match.
         counter = 0;
 
-        foreach (Transform r in Level.transform) {
+        foreach (Transform child in Level.transform) {
 
-            if (r.name != "start") {
+            if (child.name != "start") {
 
             Color.TryParseHexString(hash[used_Colors[counter]], out myColor);
-            r.GetComponent<UISprite>().color = myColor;
+            child.GetComponent<UISprite>().color = myColor;
 
-                  foreach(Transform r2 in r.transform) {
+                  foreach(Transform grandChild in child.transform) {
 
                     // A block with several label children gives them all the same word.
-                    r2.GetComponent<UILabel>().text = colors[used_Colors[counter2]];
+                    grandChild.GetComponent<UILabel>().text = colors[used_Colors[counter2]];
 
                     }
 

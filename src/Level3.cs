@@ -107,16 +107,16 @@ public class Level3 : MonoBehaviour
         // slot 2, has a word that names its own fill.
         counter = 0;
 
-        foreach (Transform r in Level.transform) {
+        foreach (Transform child in Level.transform) {
 
-            if (r.name != "start") {
+            if (child.name != "start") {
 
             Color.TryParseHexString(hash[used_Colors[counter]], out myColor);
-            r.GetComponent<UISprite>().color = myColor;
+            child.GetComponent<UISprite>().color = myColor;
 
-                  foreach(Transform r2 in r.transform) {
+                  foreach(Transform grandChild in child.transform) {
 
-                    r2.GetComponent<UILabel>().text = colors[used_Colors[counter2]];
+                    grandChild.GetComponent<UILabel>().text = colors[used_Colors[counter2]];
 
                     }
 

@@ -193,10 +193,10 @@ public class Level4 : MonoBehaviour {
 	/// </summary>
 	public void start() {
 		startLabelObj.SetActive (false);
-		TweenRotation myLevel = TweenRotation.Begin (Level, 0.5f, Quaternion.AngleAxis (Random.Range (10, 359), Vector3.forward));
-		myLevel.delay = 0;
-		myLevel.PlayForward ();
-		EventDelegate.Add (myLevel.onFinished, RandomizeBlocks);
+		TweenRotation tween = TweenRotation.Begin (Level, 0.5f, Quaternion.AngleAxis (Random.Range (10, 359), Vector3.forward));
+		tween.delay = 0;
+		tween.PlayForward ();
+		EventDelegate.Add (tween.onFinished, RandomizeBlocks);
 	}
 
 	/// <summary>
@@ -288,12 +288,12 @@ public class Level4 : MonoBehaviour {
 	private void Transition()
 	{
 		TransitionMask.SetActive (true);
-		TweenAlpha myAlpha2 = TweenAlpha.Begin (TransitionMask, 0.6F, 0F);
-		myAlpha2.from = 1F;
-		myAlpha2.to = 0F;
-		myAlpha2.delay = 0.1F;
-		EventDelegate.Add (myAlpha2.onFinished, transitionFin);
-		myAlpha2.PlayForward ();
+		TweenAlpha tween = TweenAlpha.Begin (TransitionMask, 0.6F, 0F);
+		tween.from = 1F;
+		tween.to = 0F;
+		tween.delay = 0.1F;
+		EventDelegate.Add (tween.onFinished, transitionFin);
+		tween.PlayForward ();
 	}
 	
 	/// <summary>

@@ -300,12 +300,12 @@ public class Menu : MonoBehaviour {
 	private void Transition()
 	{
 		TransitionMask.SetActive (true);
-		TweenAlpha myAlpha2 = TweenAlpha.Begin (TransitionMask, 0.6F, 0F);
-		myAlpha2.from = 1F;
-		myAlpha2.to = 0F;
-		myAlpha2.delay = 0.1F;
-		EventDelegate.Add (myAlpha2.onFinished, transitionFin);
-		myAlpha2.PlayForward ();
+		TweenAlpha tween = TweenAlpha.Begin (TransitionMask, 0.6F, 0F);
+		tween.from = 1F;
+		tween.to = 0F;
+		tween.delay = 0.1F;
+		EventDelegate.Add (tween.onFinished, transitionFin);
+		tween.PlayForward ();
 	}
 	
 	private void transitionFin()
