@@ -18,12 +18,12 @@ public class Level1 : MonoBehaviour
     string[] colors = { "red", "blue", "green", "yellow", "pink", "orange", "purple", "black" };
     string[] hash = { "#ff1a1a", "#1aa3ff", "#1aff1a", "#ffff1a", "#ff4dd2", "#ffa31a", "#800040", "#000000" };
 
-    private Color myColor;
-    private Color myColor2;
+    private Color blockColor;
+    private Color centerColor;
 
     int total_blocks = 3;
 
-    int counter2 = 2;
+    int labelCounter = 2;
     /// <summary>
     /// Static, so every instance shares it. One slot per block, and -1 marks a slot not yet filled
     /// in this shuffle.
@@ -49,8 +49,8 @@ public class Level1 : MonoBehaviour
     public GameObject heartBack;
     int heartpow = 0;
 
-    float fillAmount = 1f;
-    float fillAmount2 = 1f;
+    float timerFill = 1f;
+    float heartFill = 1f;
 
     private void Awake() {
 
@@ -105,28 +105,28 @@ public class Level1 : MonoBehaviour
 
         }
 
-        // counter walks the blocks forward for sprite colours while counter2 walks from 2 down for
-        // labels. A block's label is a different entry of the shuffle than its fill, so the word
-        // and the colour seldom match.
+        // counter walks the blocks forward for sprite colours while labelCounter walks from 2 down
+        // for labels. A block's label is a different entry of the shuffle than its fill, so the
+        // word and the colour seldom match.
         counter = 0;
 
         foreach (Transform child in Level.transform) {
 
             if (child.name != "start") {
 
-            Color.TryParseHexString(hash[used_Colors[counter]], out myColor);
-            child.GetComponent<UISprite>().color = myColor;
+            Color.TryParseHexString(hash[used_Colors[counter]], out blockColor);
+            child.GetComponent<UISprite>().color = blockColor;
 
                   foreach(Transform grandChild in child.transform) {
 
                     // A block with several label children gives them all the same word.
-                    grandChild.GetComponent<UILabel>().text = colors[used_Colors[counter2]];
+                    grandChild.GetComponent<UILabel>().text = colors[used_Colors[labelCounter]];
 
                     }
 
 
             counter++;
-            counter2--;
+            labelCounter--;
 
             }
 
@@ -136,7 +136,7 @@ public class Level1 : MonoBehaviour
         // Both counters are reset here because they are fields, and the next shuffle starts from
         // them.
         counter = 0;
-        counter2 = 2;
+        labelCounter = 2;
 
         changeCenterColor();
 
@@ -294,9 +294,9 @@ public class Level1 : MonoBehaviour
 
 
         centerColorNo = used_Colors[Random.Range(0, used_Colors.Length)];
-        Color.TryParseHexString(hash[centerColorNo], out myColor2);
+        Color.TryParseHexString(hash[centerColorNo], out centerColor);
 
-        Level.GetComponent<UISprite>().color = myColor2;
+        Level.GetComponent<UISprite>().color = centerColor;
 
         StopCoroutine("TimerMethod");
 
@@ -313,10 +313,10 @@ public class Level1 : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
 
         timer.GetComponent<UISprite>().fillAmount = 1f;
-        fillAmount = timer.GetComponent<UISprite>().fillAmount;
+        timerFill = timer.GetComponent<UISprite>().fillAmount;
 
 
-        while (fillAmount > 0.0f) {
+        while (timerFill > 0.0f) {
 
             if (Score >= 25 && Score < 50) {
                 yield return new WaitForSeconds(0.01f);
@@ -325,15 +325,15 @@ public class Level1 : MonoBehaviour
             } else {
                 yield return new WaitForSeconds(0.02f);
             }
-            fillAmount -= 0.01f;
+            timerFill -= 0.01f;
 
-            timer.GetComponent<UISprite>().fillAmount = fillAmount;
+            timer.GetComponent<UISprite>().fillAmount = timerFill;
 
         }
 
         // The loop only exits with fill at or below zero, so this branch always runs unless the
         // coroutine is stopped first.
-        if (fillAmount <= 0.0f) {
+        if (timerFill <= 0.0f) {
 
             AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
 
@@ -396,21 +396,21 @@ public class Level1 : MonoBehaviour
 
         yield return new WaitForSeconds(0.1f);
 
-        fillAmount2 = heartBack.GetComponent<UISprite>().fillAmount;
+        heartFill = heartBack.GetComponent<UISprite>().fillAmount;
 
 
-        while (fillAmount2 > 0.0f) {
+        while (heartFill > 0.0f) {
 
             yield return new WaitForSeconds(0.02f);
 
 
-            fillAmount2 -= 0.01f;
+            heartFill -= 0.01f;
 
-            heartBack.GetComponent<UISprite>().fillAmount = fillAmount2;
+            heartBack.GetComponent<UISprite>().fillAmount = heartFill;
 
         }
 
-        if (fillAmount2 <= 0.0f) {
+        if (heartFill <= 0.0f) {
 
             AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
 

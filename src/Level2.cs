@@ -18,12 +18,12 @@ public class Level2 : MonoBehaviour
     string[] colors = { "red", "blue", "green", "yellow", "pink", "orange", "purple", "black" };
     string[] hash = { "#ff1a1a", "#1aa3ff", "#1aff1a", "#ffff1a", "#ff4dd2", "#ffa31a", "#800040", "#000000" };
 
-    private Color myColor;
-    private Color myColor2;
+    private Color blockColor;
+    private Color centerColor;
 
     int total_blocks = 4;
 
-    int counter2 = 3;
+    int labelCounter = 3;
     /// <summary>
     /// Static, so it is shared between instances. One slot per block, and -1 means not chosen yet.
     /// </summary>
@@ -48,8 +48,8 @@ public class Level2 : MonoBehaviour
     public GameObject heartBack;
     int heartpow = 0;
 
-    float fillAmount = 1f;
-    float fillAmount2 = 1f;
+    float timerFill = 1f;
+    float heartFill = 1f;
 
     private void Awake() {
 
@@ -103,26 +103,26 @@ public class Level2 : MonoBehaviour
 
         }
 
-        // counter fills the sprites from slot 0 upward while counter2 labels them from slot 3
-        // downward, so the word and the colour of a block usually differ.
+        // counter fills the sprites from slot 0 upward while labelCounter labels them from
+        // slot 3 downward, so the word and the colour of a block usually differ.
         counter = 0;
 
         foreach (Transform child in Level.transform) {
 
             if (child.name != "start") {
 
-            Color.TryParseHexString(hash[used_Colors[counter]], out myColor);
-            child.GetComponent<UISprite>().color = myColor;
+            Color.TryParseHexString(hash[used_Colors[counter]], out blockColor);
+            child.GetComponent<UISprite>().color = blockColor;
 
                   foreach(Transform grandChild in child.transform) {
 
-                    grandChild.GetComponent<UILabel>().text = colors[used_Colors[counter2]];
+                    grandChild.GetComponent<UILabel>().text = colors[used_Colors[labelCounter]];
 
                     }
 
 
             counter++;
-            counter2--;
+            labelCounter--;
 
             }
 
@@ -131,7 +131,7 @@ public class Level2 : MonoBehaviour
 
         // Both are fields, so they are reset for the next shuffle.
         counter = 0;
-        counter2 = 3;
+        labelCounter = 3;
 
         changeCenterColor();
 
@@ -262,9 +262,9 @@ public class Level2 : MonoBehaviour
         // Chosen from this shuffle's slots, so some block always carries the matching word. The
         // timer restarts in full.
         centerColorNo = used_Colors[Random.Range(0, used_Colors.Length)];
-        Color.TryParseHexString(hash[centerColorNo], out myColor2);
+        Color.TryParseHexString(hash[centerColorNo], out centerColor);
 
-        Level.GetComponent<UISprite>().color = myColor2;
+        Level.GetComponent<UISprite>().color = centerColor;
 
         StopCoroutine("TimerMethod");
 
@@ -281,10 +281,10 @@ public class Level2 : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
 
         timer.GetComponent<UISprite>().fillAmount = 1f;
-        fillAmount = timer.GetComponent<UISprite>().fillAmount;
+        timerFill = timer.GetComponent<UISprite>().fillAmount;
 
 
-        while (fillAmount > 0.0f) {
+        while (timerFill > 0.0f) {
 
             if (Score >= 25 && Score < 50) {
                 yield return new WaitForSeconds(0.01f);
@@ -293,13 +293,13 @@ public class Level2 : MonoBehaviour
             } else {
                 yield return new WaitForSeconds(0.02f);
             }
-            fillAmount -= 0.01f;
+            timerFill -= 0.01f;
 
-            timer.GetComponent<UISprite>().fillAmount = fillAmount;
+            timer.GetComponent<UISprite>().fillAmount = timerFill;
 
         }
 
-        if (fillAmount <= 0.0f) {
+        if (timerFill <= 0.0f) {
 
             AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
 
@@ -351,21 +351,21 @@ public class Level2 : MonoBehaviour
 
         yield return new WaitForSeconds(0.1f);
 
-        fillAmount2 = heartBack.GetComponent<UISprite>().fillAmount;
+        heartFill = heartBack.GetComponent<UISprite>().fillAmount;
 
 
-        while (fillAmount2 > 0.0f) {
+        while (heartFill > 0.0f) {
 
             yield return new WaitForSeconds(0.02f);
 
 
-            fillAmount2 -= 0.01f;
+            heartFill -= 0.01f;
 
-            heartBack.GetComponent<UISprite>().fillAmount = fillAmount2;
+            heartBack.GetComponent<UISprite>().fillAmount = heartFill;
 
         }
 
-        if (fillAmount2 <= 0.0f) {
+        if (heartFill <= 0.0f) {
 
             AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
 

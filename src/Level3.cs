@@ -18,12 +18,12 @@ public class Level3 : MonoBehaviour
     string[] colors = { "red", "blue", "green", "yellow", "pink", "orange", "purple", "black" };
     string[] hash = { "#ff1a1a", "#1aa3ff", "#1aff1a", "#ffff1a", "#ff4dd2", "#ffa31a", "#800040", "#000000" };
 
-    private Color myColor;
-    private Color myColor2;
+    private Color blockColor;
+    private Color centerColor;
 
     int total_blocks = 5;
 
-    int counter2 = 4;
+    int labelCounter = 4;
     /// <summary>
     /// Static and shared. One slot per block, -1 when empty.
     /// </summary>
@@ -48,8 +48,8 @@ public class Level3 : MonoBehaviour
     public GameObject heartBack;
     int heartpow = 0;
 
-    float fillAmount = 1f;
-    float fillAmount2 = 1f;
+    float timerFill = 1f;
+    float heartFill = 1f;
 
     private void Awake() {
 
@@ -111,18 +111,18 @@ public class Level3 : MonoBehaviour
 
             if (child.name != "start") {
 
-            Color.TryParseHexString(hash[used_Colors[counter]], out myColor);
-            child.GetComponent<UISprite>().color = myColor;
+            Color.TryParseHexString(hash[used_Colors[counter]], out blockColor);
+            child.GetComponent<UISprite>().color = blockColor;
 
                   foreach(Transform grandChild in child.transform) {
 
-                    grandChild.GetComponent<UILabel>().text = colors[used_Colors[counter2]];
+                    grandChild.GetComponent<UILabel>().text = colors[used_Colors[labelCounter]];
 
                     }
 
 
             counter++;
-            counter2--;
+            labelCounter--;
 
             }
 
@@ -131,7 +131,7 @@ public class Level3 : MonoBehaviour
 
         // Field counters are reset so the next shuffle starts aligned.
         counter = 0;
-        counter2 = 4;
+        labelCounter = 4;
 
         changeCenterColor();
 
@@ -258,9 +258,9 @@ public class Level3 : MonoBehaviour
         // The centre colour is always one on the board. The timer is stopped and then restarted,
         // so only one countdown runs.
         centerColorNo = used_Colors[Random.Range(0, used_Colors.Length)];
-        Color.TryParseHexString(hash[centerColorNo], out myColor2);
+        Color.TryParseHexString(hash[centerColorNo], out centerColor);
 
-        Level.GetComponent<UISprite>().color = myColor2;
+        Level.GetComponent<UISprite>().color = centerColor;
 
         StopCoroutine("TimerMethod");
 
@@ -276,10 +276,10 @@ public class Level3 : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
 
         timer.GetComponent<UISprite>().fillAmount = 1f;
-        fillAmount = timer.GetComponent<UISprite>().fillAmount;
+        timerFill = timer.GetComponent<UISprite>().fillAmount;
 
 
-        while (fillAmount > 0.0f) {
+        while (timerFill > 0.0f) {
 
             if (Score >= 25 && Score < 50) {
                 yield return new WaitForSeconds(0.01f);
@@ -288,13 +288,13 @@ public class Level3 : MonoBehaviour
             } else {
                 yield return new WaitForSeconds(0.02f);
             }
-            fillAmount -= 0.01f;
+            timerFill -= 0.01f;
 
-            timer.GetComponent<UISprite>().fillAmount = fillAmount;
+            timer.GetComponent<UISprite>().fillAmount = timerFill;
 
         }
 
-        if (fillAmount <= 0.0f) {
+        if (timerFill <= 0.0f) {
 
             AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
 
@@ -346,21 +346,21 @@ public class Level3 : MonoBehaviour
 
         yield return new WaitForSeconds(0.1f);
 
-        fillAmount2 = heartBack.GetComponent<UISprite>().fillAmount;
+        heartFill = heartBack.GetComponent<UISprite>().fillAmount;
 
 
-        while (fillAmount2 > 0.0f) {
+        while (heartFill > 0.0f) {
 
             yield return new WaitForSeconds(0.02f);
 
 
-            fillAmount2 -= 0.01f;
+            heartFill -= 0.01f;
 
-            heartBack.GetComponent<UISprite>().fillAmount = fillAmount2;
+            heartBack.GetComponent<UISprite>().fillAmount = heartFill;
 
         }
 
-        if (fillAmount2 <= 0.0f) {
+        if (heartFill <= 0.0f) {
 
             AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
 

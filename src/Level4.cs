@@ -20,8 +20,8 @@ public class Level4 : MonoBehaviour {
 	public GameObject Game;
 	private int colorNo;
 	private int counter = 0;
-	private Color myColor;
-	private Color myColor2;
+	private Color blockColor;
+	private Color centerColor;
 	/// <summary>
 	/// The start label object.
 	/// </summary>
@@ -88,11 +88,11 @@ public class Level4 : MonoBehaviour {
 	private static int centerColorNo;
 
 
-	private int counter2 = 5;
+	private int labelCounter = 5;
 	/*timer variables*/
 	public GameObject timer;
-	private float fillAmount = 1f;
-	private float fillAmount2 = 1f;
+	private float timerFill = 1f;
+	private float heartFill = 1f;
 	/*timer variables*/
 
 	/*mask*/
@@ -159,18 +159,18 @@ public class Level4 : MonoBehaviour {
 		counter = 0;
 		foreach(Transform child in Level.transform){
 			if(child.name != "start"){
-				Color.TryParseHexString (hash [used_Colors [counter]], out myColor);
-				child.GetComponent<UISprite> ().color = myColor;
+				Color.TryParseHexString (hash [used_Colors [counter]], out blockColor);
+				child.GetComponent<UISprite> ().color = blockColor;
 				foreach (Transform grandChild in child.transform) {
-					grandChild.GetComponent<UILabel> ().text = colors [used_Colors [counter2]];
+					grandChild.GetComponent<UILabel> ().text = colors [used_Colors [labelCounter]];
 				}
 				counter++;
-				counter2--;
+				labelCounter--;
 
 			}
 		}
 		counter = 0;
-		counter2 = 5;
+		labelCounter = 5;
 		changeCenterColor ();
 	}
 
@@ -237,8 +237,8 @@ public class Level4 : MonoBehaviour {
 
 	private void changeCenterColor () {
 		centerColorNo = used_Colors [Random.Range (0, used_Colors.Length)];
-		Color.TryParseHexString (hash [centerColorNo], out myColor2);
-		Level.GetComponent<UISprite> ().color = myColor2;
+		Color.TryParseHexString (hash [centerColorNo], out centerColor);
+		Level.GetComponent<UISprite> ().color = centerColor;
 		// Stopping before starting keeps a single countdown, which restarts on every correct tap.
 		StopCoroutine ("TimerMethod");
 		StartCoroutine ("TimerMethod");
@@ -254,11 +254,11 @@ public class Level4 : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 		//timer
 		timer.GetComponent<UISprite> ().fillAmount = 1;
-		fillAmount = timer.GetComponent<UISprite> ().fillAmount;
+		timerFill = timer.GetComponent<UISprite> ().fillAmount;
 		// The countdown takes 100 steps of 0.01. It lasts at least 2 s under 25 points, 1 s from
 		// 25 to 49, and 0.5 s from 50. Each wait ends on a frame, so short waits stretch to the
 		// frame time.
-		while (fillAmount > 0f) {
+		while (timerFill > 0f) {
 			if ((Score >= 25) && (Score < 50)){
 				yield return new WaitForSeconds (0.01f);
 			} else if (Score >= 50){
@@ -266,13 +266,13 @@ public class Level4 : MonoBehaviour {
 			} else {
 				yield return new WaitForSeconds (0.02f);
 			}
-			fillAmount -= 0.01f;
-			timer.GetComponent<UISprite> ().fillAmount = fillAmount;
+			timerFill -= 0.01f;
+			timer.GetComponent<UISprite> ().fillAmount = timerFill;
 			
 		}
 		
 		/*gameover*/
-		if (fillAmount <= 0f) {
+		if (timerFill <= 0f) {
 			AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
 			if(PlayerPrefs.GetInt("Best") < Score){
 				PlayerPrefs.SetInt ("Best", Score);
@@ -315,16 +315,16 @@ public class Level4 : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 		//timer
 
-		fillAmount2 = heartBack.GetComponent<UISprite> ().fillAmount;
-		while (fillAmount2 > 0f) {
+		heartFill = heartBack.GetComponent<UISprite> ().fillAmount;
+		while (heartFill > 0f) {
 			yield return new WaitForSeconds (0.02f);
 
-			fillAmount2 -= 0.01f;
-			heartBack.GetComponent<UISprite> ().fillAmount = fillAmount2;
+			heartFill -= 0.01f;
+			heartBack.GetComponent<UISprite> ().fillAmount = heartFill;
 			
 		}
 		
-		if (fillAmount2 <= 0f) {
+		if (heartFill <= 0f) {
 			AudioSource.PlayClipAtPoint(gameOver, new Vector3(0, 0, 0));
 			heartpow = 0;
 		}
