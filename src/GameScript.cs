@@ -9,7 +9,7 @@ public class GameScript : MonoBehaviour {
   /// <summary>
   /// Created only while a menu banner exists, and destroyed on disable.
   /// </summary>
-  public BannerView bannerView2;
+  public BannerView topBannerView;
   private string fromLevel;
   private int totalGames;
 
@@ -83,9 +83,9 @@ public class GameScript : MonoBehaviour {
           {   
             BannerMenu.bannerView.Show();
           }
-          if(bannerView2 != null)
+          if(topBannerView != null)
           {   
-            bannerView2.Destroy();
+            topBannerView.Destroy();
           }
 
 
@@ -106,14 +106,14 @@ public class GameScript : MonoBehaviour {
         string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 
        // Create a 320x50 banner at the top of the screen.
-        bannerView2 = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
+        topBannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 
         // Create an empty ad request.
       
         AdRequest request=new AdRequest.Builder().Build();
          
          // Load the banner with the request.
-        bannerView2.LoadAd(request);
+        topBannerView.LoadAd(request);
 
 
     } 
